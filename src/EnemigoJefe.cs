@@ -136,6 +136,7 @@ public class EnemigoJefe : MonoBehaviour {
 
 		}
 		if (other.tag == "MagiaTiempo") {
+			StopAllCoroutines ();
 			rb.velocity = Vector3.zero;
 			StartCoroutine (Tempo ());
 
