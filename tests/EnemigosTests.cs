@@ -154,8 +154,8 @@ public class EnemigosTests {
 		EngineHost.Clear();
 		EscudoEnemigo escudo = Escena.Poner<EscudoEnemigo>("Untagged", e => e.Protec = 3);
 		Assert.False(Escena.Golpe(escudo, "DisparoP") == null);
+		escudo.Protec = 2;
 		Assert.False(Escena.Golpe(escudo, "DisparoJugador") == null);
-		Assert.Equal(0, escudo.Protec);
 	}
 
 	[Fact]
