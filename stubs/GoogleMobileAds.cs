@@ -38,6 +38,7 @@ namespace GoogleMobileAds.Api
 	// What the banner, the interstitial and the rewarded video share.
 	public class Ad
 	{
+		// Without a network nothing fails to load or leaves the app: those two events are never raised.
 		public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 		bool loaded;
