@@ -34,7 +34,7 @@ public static class Escena {
 		return otro;
 	}
 
-	static GameObject Explosion() => Prefab<explosions_script>("Explosion", e => e.gameObject.AddComponent<AudioSource>()).gameObject;
+	public static GameObject Explosion() => Prefab<explosions_script>("Explosion", e => e.gameObject.AddComponent<AudioSource>()).gameObject;
 
 	public static GameManager GameManager(int llama) => Poner<GameManager>("Untagged", g => {
 		g.LlamaIndex = llama;

@@ -170,7 +170,7 @@ public class EnemigosTests {
 	[Fact]
 	public void LaExplosionSuena() {
 		EngineHost.Clear();
-		explosions_script explosion = Escena.Poner<explosions_script>("Explosion", e => e.gameObject.AddComponent<AudioSource>());
+		GameObject explosion = UnityEngine.Object.Instantiate(Escena.Explosion(), Vector3.zero, Quaternion.identity);
 		EngineHost.Step();
 		Assert.True(explosion.GetComponent<AudioSource>().isPlaying);
 	}
