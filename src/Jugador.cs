@@ -185,7 +185,7 @@ public class Jugador : MonoBehaviour {
 				break;
 			case 4:
 				// From 0.5 this gives 0.1. A second pickup within 2 s makes it negative, which
-				// fires every frame, and each timer resets it to 0.6.
+				// fires every frame, and each timer gives its 0.4 back.
 				fireRate -= 0.4f;
 				StartCoroutine(TempDispMagia());
 				
@@ -201,6 +201,6 @@ public class Jugador : MonoBehaviour {
 	IEnumerator TempDispMagia()
 	{
 		yield return new WaitForSeconds(2);
-		fireRate = 0.6f;
+		fireRate += 0.4f;
 	}
 }

@@ -108,7 +108,7 @@ public class JugadorTests {
 		EngineHost.Run(1.98f);
 		Assert.Equal(0.1f, rapido.fireRate, 3);
 		EngineHost.Step();
-		Assert.Equal(0.6f, rapido.fireRate);
+		Assert.Equal(0.5f, rapido.fireRate, 3);
 	}
 
 	[Fact]
