@@ -32,7 +32,7 @@ public class EnemigoJefe : MonoBehaviour {
 	private Rigidbody2D rb;
 
 	private float nextFire;
-	private float i;
+	private float angulo;
 
 	public int health;
 
@@ -42,7 +42,7 @@ public class EnemigoJefe : MonoBehaviour {
 	void Start () {
 		rb = GetComponent<Rigidbody2D>();
 		StartCoroutine (Movimiento ());
-		i = -60.0f;
+		angulo = -60.0f;
 		// The x and y of each spawn rotation are kept; only z is overwritten while firing.
 		aux = shotSpawn_1.rotation.eulerAngles;
 		aux2 = shotSpawn_2.rotation.eulerAngles;
@@ -55,18 +55,18 @@ public class EnemigoJefe : MonoBehaviour {
 			nextFire = Time.time + fireRate;
 			// The sweep fires at -60, -40, ..., 60, which is 7 angles. The second spawn uses the
 			// negated euler angles, which mirrors the pair.
-			aux.z = i;
-			aux2.z = i;
+			aux.z = angulo;
+			aux2.z = angulo;
 			shotSpawn_1.rotation = Quaternion.Euler(aux);
 			shotSpawn_2.rotation = Quaternion.Euler(-aux2);
 			Instantiate(shot, shotSpawn_1.position, shotSpawn_1.rotation);
 			Instantiate(shot,shotSpawn_2.position, shotSpawn_2.rotation);
-			i += 20.0f;
+			angulo += 20.0f;
 		}
-		// The reset needs i to land exactly on 80. Starting at -60 with steps of 20 does, and
+		// The reset needs angulo to land exactly on 80. Starting at -60 with steps of 20 does, and
 		// floats hold these values exactly.
-		if (i == 80.0f) {
-			i = -60.0f;
+		if (angulo == 80.0f) {
+			angulo = -60.0f;
 		}
 	}
 
