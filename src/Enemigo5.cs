@@ -190,8 +190,7 @@ public class Enemigo5 : MonoBehaviour {
 	/// Returns -1 or 1 with roughly equal odds.
 	/// </summary>
 	private int NumAletorio(){
-		float NumAletorio = UnityEngine.Random.value;
-		if (NumAletorio < 0.5) {
+		if (UnityEngine.Random.value < 0.5) {
 			return -1;
 		}
 		return 1;

@@ -7,9 +7,7 @@ public class GeneradorFlama : MonoBehaviour {
 	/// Llamas must be ordered like LlamaIndex. Runs in Awake, before other objects' Start.
 	/// </summary>
 	void Awake () {
-		int Index;
-		Index = FindObjectOfType<GameManager> ().LlamaIndex;
-		Instantiate (Llamas [Index], transform.position, transform.rotation);
+		Instantiate (Llamas [FindObjectOfType<GameManager> ().LlamaIndex], transform.position, transform.rotation);
 	}
 		
 

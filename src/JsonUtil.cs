@@ -14,7 +14,7 @@ public class JsonUtil
         T[] resultArray = new T[jsonArray.Length];
         for (int i = 0; i < jsonArray.Length; i++)
         {
-            resultArray[i] = parser(jsonArray[i].Str.ToString());
+            resultArray[i] = parser(jsonArray[i].Str);
         }
 
         return resultArray;
