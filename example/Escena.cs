@@ -89,7 +89,7 @@ public static class Escena {
 	});
 
 	/// <summary>
-	/// The battle with the flame chosen by llama: the objects that the jobs run through, but the ads.
+	/// The battle with the flame chosen by llama: every object of the battle scene but the ads.
 	/// </summary>
 	public static void Batalla(int llama) {
 		EngineHost.Clear();
