@@ -116,8 +116,10 @@ public class EnemigosTests {
 			Batalla();
 			jefe = Buscar<EnemigoJefe>();
 			int antes = Logro();
-			for (int i = 0; i < golpes; i++) Assert.False(jefe == null);
-			for (int i = 0; i < golpes; i++) Escena.Golpe(jefe, tag);
+			for (int i = 0; i < golpes; i++) {
+				Assert.False(jefe == null);
+				Escena.Golpe(jefe, tag);
+			}
 			Assert.True(jefe == null);
 			Assert.Equal("50", Buscar<ControlInter>().TextoMonedas.text);
 			Assert.Equal(antes + pasos, Logro());
